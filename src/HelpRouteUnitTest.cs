@@ -73,6 +73,16 @@ namespace MvcDeveloper.UnitTests
         }
 
         /// <summary>
+        /// Test <see cref="HelpRoute"/> GetRouteData operation with paths that fit neither pattern.
+        /// </summary>
+        [TestMethod]
+        public void GetRouteData_RequestWithOtherUrl_ReturnNull()
+        {
+            Assert.IsNull(_helpRoute.GetRouteData(GetFakeHttpContext("~/LegacyContent/")));
+            Assert.IsNull(_helpRoute.GetRouteData(GetFakeHttpContext("~/Other/Page")));
+        }
+
+        /// <summary>
         /// Test <see cref="HelpRoute"/> GetVirtualPath operation.
         /// </summary>
         [TestMethod]
@@ -94,6 +104,17 @@ namespace MvcDeveloper.UnitTests
             // Exact, case-sensitive match: generation uses the supplied values verbatim, and the
             // leading "/" shows the "~" form is not returned.
             Assert.AreEqual<string>("/Help/Show/RouteBase", virtualPathData.VirtualPath);
+        }
+
+        /// <summary>
+        /// Test <see cref="HelpRoute"/> GetVirtualPath operation with values for another controller.
+        /// </summary>
+        [TestMethod]
+        public void GetVirtualPath_ValuesForOtherController_ReturnNull()
+        {
+            RequestContext requestContext = new RequestContext(GetFakeHttpContext(), new RouteData());
+
+            Assert.IsNull(_helpRoute.GetVirtualPath(requestContext, new RouteValueDictionary(new { controller = "Home", action = "Show", topic = "RouteBase" })));
         }
 
         /// <summary>
