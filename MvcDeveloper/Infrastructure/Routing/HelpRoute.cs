@@ -51,8 +51,14 @@ namespace MvcDeveloper.Infrastructure.Routing
         }
 
         /// <summary>
-        /// Gets the route data of a request for the MVC or the legacy address, or null.
+        /// Gets the route data of a request for the MVC or the legacy address.
         /// </summary>
+        /// <param name="httpContext">
+        /// The HTTP request's context.
+        /// </param>
+        /// <returns>
+        /// The route data, or null when the request fits neither pattern.
+        /// </returns>
         public override RouteData GetRouteData(HttpContextBase httpContext)
         {
             string path = httpContext.Request.AppRelativeCurrentExecutionFilePath;
@@ -77,8 +83,17 @@ namespace MvcDeveloper.Infrastructure.Routing
         }
 
         /// <summary>
-        /// Gets the MVC address of the help topic in the values, or null.
+        /// Gets the MVC address of a help topic.
         /// </summary>
+        /// <param name="requestContext">
+        /// The request's context.
+        /// </param>
+        /// <param name="values">
+        /// The route values: controller, action and topic.
+        /// </param>
+        /// <returns>
+        /// The MVC address, or null when the values are not for a help topic.
+        /// </returns>
         public override VirtualPathData GetVirtualPath(RequestContext requestContext, RouteValueDictionary values)
         {
             object topic;
