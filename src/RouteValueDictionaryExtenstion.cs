@@ -25,7 +25,7 @@ namespace MvcDeveloper.UnitTests
             StringBuilder urlBuilder = new StringBuilder();
 
             // Returns empty only when both keys are missing; if just one is present, the indexer
-            // below throws KeyNotFoundException.
+            // below returns null for the other, which is written as an empty segment.
             if (!values.ContainsKey("controller") && !values.ContainsKey("action"))
             {
                 return string.Empty;
